@@ -1,0 +1,22 @@
+// Stand-in for the Chartboost ad SDK. There is no ad network here: showing an interstitial prints
+// its location.
+namespace ChartboostSDK
+{
+    public class CBLocation
+    {
+        public static readonly CBLocation Default = new CBLocation("Default");
+        readonly string name;
+
+        CBLocation(string name)
+        {
+            this.name = name;
+        }
+
+        public override string ToString() => name;
+    }
+
+    public static class Chartboost
+    {
+        public static void showInterstitial(CBLocation location) => System.Console.WriteLine("Chartboost: interstitial at " + location);
+    }
+}
