@@ -110,7 +110,7 @@ public static class Host
         Console.WriteLine(o.name + (o.activeInHierarchy ? "" : " (hidden)") + " at " + o.transform.position + " rotation " + o.transform.eulerAngles);
         foreach (var component in o.GetComponents<Component>().Where(c => !(c is Transform)))
         {
-            var fields = component.GetType().GetFields().Where(f => !f.IsStatic && f.DeclaringType != typeof(Behaviour));
+            var fields = component.GetType().GetFields().Where(f => !f.IsStatic && f.DeclaringType != typeof(UnityEngine.Object));
             Console.WriteLine("  " + component.GetType().Name + " " + string.Join(", ", fields.Select(f => f.Name + "=" + Format(f.GetValue(component)))));
         }
     }

@@ -2,6 +2,7 @@
 // after the fields that point at them, in their starting state.
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Scenes
 {
@@ -18,6 +19,54 @@ public static class Scenes
                 menu.HyzapPaneloff = Obj("HyzapPaneloff");
                 Add<staticVar>("staticVar");
                 break;
+            case "CharacterSelection":
+                var characters = Add<vehicleSelection>("vehicleSelection");
+                Shop(characters, 3);
+                foreach (var vehicle in characters.Vehicles)
+                {
+                    vehicle.AddComponent<vehicleRotate>();
+                    Obj(vehicle.name + ".tyre", true, vehicle).AddComponent<tyreRotation>();
+                }
+                Obj("Player").tag = "Player";
+                Add<VehicleSelectionLookAt>("VehicleSelectionLookAt").transform.position = new Vector3(3, 2, -4);
+                break;
+            case "LevelSelection":
+                var levels = Add<LevelSelection>("LevelSelection");
+                levels.LockImages = Objs("LockImages", 10, 10);
+                levels.Level = Objs("Level", 2, 1);
+                levels.Loading = Obj("Loading", false);
+                levels.Loading.AddComponent<LoadingBar>().LoadBar = Obj("LoadBar", true, levels.Loading).AddComponent<Image>();
+                levels.btnPre = Obj("btnPre");
+                levels.btnNxt = Obj("btnNxt");
+                levels.audioClick = Add<AudioSource>("audioClick");
+                levels.audioButton = Add<AudioSource>("audioButton");
+                levels.buttonSound = new AudioClip { name = "buttonSound" };
+                break;
+            case "FightSelection":
+                var fights = Add<fightSelection>("fightSelection");
+                Shop(fights, 9);
+                fights.Players = Objs("Players", 4, 0);
+                fights.LockImages = Objs("LockImages", 10, 10);
+                break;
+        }
+    }
+
+    /// <summary>
+    /// The parts that the character and fight screens share: Vehicles (one more than the locked
+    /// ones, the first shown), the dialogs, lock overlays Canvas1 to CanvasN, the coin label and
+    /// prices of 100 coins times n.
+    /// </summary>
+    static void Shop(MonoBehaviour shop, int locked)
+    {
+        var type = shop.GetType();
+        type.GetField("Vehicles").SetValue(shop, Objs("Vehicles", locked + 1, 1));
+        type.GetField("loading").SetValue(shop, Obj("loading", false));
+        type.GetField("insufficientDia").SetValue(shop, Obj("insufficientDia", false));
+        type.GetField("txtCoins").SetValue(shop, Add<Text>("txtCoins"));
+        for (int n = 1; n <= locked; n++)
+        {
+            type.GetField("Canvas" + n).SetValue(shop, Obj("Canvas" + n));
+            type.GetField("Bike" + n + "Price").SetValue(shop, 100 * n);
         }
     }
 

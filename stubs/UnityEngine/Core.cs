@@ -126,7 +126,7 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Progress climbs to 0.9 over three frames and waits there until the scene may come in.
+    /// Progress climbs to 0.9 over nine frames and waits there until the scene may come in.
     /// </summary>
     public class AsyncOperation
     {

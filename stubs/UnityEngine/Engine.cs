@@ -84,7 +84,7 @@ namespace UnityEngine
             RunTimers(true);
             if (async != null)
             {
-                async.progress = Math.Min(0.9f, async.progress + 0.3f);
+                async.progress = Math.Min(0.9f, async.progress + 0.1f);
                 if (async.allowSceneActivation && async.progress >= 0.9f) Load(async.scene);
             }
             foreach (var o in objects.Where(o => destroyed.Any(o.Under)).ToList()) Remove(o);
