@@ -48,7 +48,51 @@ public static class Scenes
                 fights.Players = Objs("Players", 4, 0);
                 fights.LockImages = Objs("LockImages", 10, 10);
                 break;
+            default:
+                Fight();
+                break;
         }
+    }
+
+    /// <summary>
+    /// Game1 and the level scenes "1" to "10". The win and lose dialogs carry a GamePlay of their
+    /// own for their buttons, created before the round's GamePlay so that `call GamePlay.X` finds
+    /// the round's.
+    /// </summary>
+    static void Fight()
+    {
+        var won = Dialog("LevelComplete");
+        won.AddComponent<lvlComp>().CompDia = Objs("CompDia", 2, 0, won);
+        var lost = Dialog("LevelFail");
+        lost.AddComponent<lvlose>().LoseDia = Objs("LoseDia", 2, 0, lost);
+        var rounds = Add<RSpriteManager>("RSpriteManager");
+        foreach (var banner in new[] { rounds.Round1 = Obj("Round1", false), rounds.Round2 = Obj("Round2", false), rounds.FinalRound = Obj("FinalRound", false) })
+        {
+            banner.AddComponent<RoundSpriteOff>();
+        }
+        rounds.PR = Objs("PR", 2, 2);
+        rounds.ER = Objs("ER", 2, 2);
+        var game = Add<GamePlay>("GamePlay");
+        game.pauseDia = Obj("pauseDia", false);
+        game.touchControl = Obj("touchControl");
+        game.HUD = Obj("HUD");
+        game.ui = Obj("ui");
+        game.fader = Add<UIFader>("fader");
+        game.fader.gameObject.AddComponent<CanvasGroup>();
+        var player = Obj("Player");
+        player.tag = "Player";
+        player.transform.position = new Vector3(2, 0, 4);
+        Add<followlook>("Camera").transform.position = new Vector3(0, 3, -6);
+    }
+
+    static GameObject Dialog(string name)
+    {
+        var dialog = Obj(name, false);
+        var buttons = dialog.AddComponent<GamePlay>();
+        buttons.pauseDia = buttons.ui = dialog;
+        buttons.fader = dialog.AddComponent<UIFader>();
+        dialog.AddComponent<CanvasGroup>();
+        return dialog;
     }
 
     /// <summary>
