@@ -41,8 +41,9 @@ public static class Host
     }
 
     /// <summary>
-    /// Runs one command: call [OBJECT/]Type.Method [arg], key NAME, hold NAME SECONDS,
-    /// wait SECONDS, on NAME, off NAME, touch NAME or look NAME.
+    /// Runs one command: call [OBJECT/]Type.Method [arg], set [OBJECT/]Type.field VALUE, key NAME,
+    /// hold NAME SECONDS, wait SECONDS, on NAME, off NAME, touch NAME or look NAME. All but hold,
+    /// wait and look are followed by three frames.
     /// </summary>
     public static void Run(string line)
     {
@@ -53,6 +54,7 @@ public static class Host
         switch (words[0])
         {
             case "call": Call(what, words.Length > 2 ? words[2] : null); break;
+            case "set": Set(what, words[2]); break;
             case "key": Engine.Run(1, what); break;
             case "hold": Engine.Run(Frames(words[2]), what); break;
             case "wait": Engine.Run(Frames(what)); break;
@@ -64,7 +66,7 @@ public static class Host
             case "look": Look(named); return;
             default: Console.WriteLine("unknown command: " + words[0]); return;
         }
-        Engine.Run(3);
+        if (!(words[0] is "hold" or "wait")) Engine.Run(3);
         Show();
     }
 
@@ -81,19 +83,32 @@ public static class Host
         return found;
     }
 
-    static void Call(string target, string arg)
+    /// <summary>
+    /// The active script that "[OBJECT/]Type.member" names, the newest first.
+    /// </summary>
+    static MonoBehaviour Script(string target, out string member)
     {
         string[] parts = target.Split('/');
-        string[] method = parts.Last().Split('.');
+        string[] names = parts.Last().Split('.');
+        member = names[1];
         var script = Engine.objects.Where(o => o.activeInHierarchy && (parts.Length == 1 || o.name == parts[0]))
-            .SelectMany(o => o.GetComponents<MonoBehaviour>()).LastOrDefault(s => s.GetType().Name == method[0]);
-        var m = script?.GetType().GetMethod(method[1]);
-        if (m == null)
-        {
-            Console.WriteLine("nothing active has " + target);
-            return;
-        }
-        Engine.Send(script, method[1], m.GetParameters().Select(p => Convert.ChangeType(arg, p.ParameterType)).ToArray());
+            .SelectMany(o => o.GetComponents<MonoBehaviour>()).LastOrDefault(s => s.GetType().Name == names[0]);
+        if (script == null) Console.WriteLine("nothing active has " + target);
+        return script;
+    }
+
+    static void Call(string target, string arg)
+    {
+        var script = Script(target, out string name);
+        var m = script?.GetType().GetMethod(name);
+        if (m != null) Engine.Send(script, name, m.GetParameters().Select(p => Convert.ChangeType(arg, p.ParameterType)).ToArray());
+    }
+
+    static void Set(string target, string value)
+    {
+        var script = Script(target, out string name);
+        var field = script?.GetType().GetField(name);
+        field?.SetValue(script, Convert.ChangeType(value, field.FieldType));
     }
 
     static void Show()

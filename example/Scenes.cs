@@ -1,7 +1,10 @@
 // The scenes of the build order, built in code as the editor would hold them: plain objects named
 // after the fields that point at them, in their starting state.
 using System.Linq;
+using SWS;
 using UnityEngine;
+using UnityEngine.AI;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 public static class Scenes
@@ -48,6 +51,28 @@ public static class Scenes
                 fights.Players = Objs("Players", 4, 0);
                 fights.LockImages = Objs("LockImages", 10, 10);
                 break;
+            case "Paths":
+                var path = new[] { new Vector3(0, 0, 0), new Vector3(0, 0, 10), new Vector3(10, 0, 10) };
+                var walker = Add<splineMove>("walker");
+                walker.waypoints = path;
+                walker.gameObject.AddComponent<CameraInputDemo>();
+                var stepper = Add<splineMove>("stepper");
+                stepper.waypoints = path;
+                stepper.gameObject.AddComponent<Animator>();
+                stepper.gameObject.AddComponent<PathInputDemo>();
+                var trigger = Add<EventCollisionTrigger>("trigger");
+                trigger.transform.position = new Vector3(-10, 0, 0);
+                trigger.myEvent = new UnityEvent();
+                trigger.myEvent.AddListener(() => trigger.ApplyForce(50));
+                Npc("nearNPC", new Vector3(-7, 0, 0));
+                Npc("farNPC", new Vector3(10, 0, -10));
+                var indicator = Add<PathIndicator>("PathIndicator");
+                indicator.transform.eulerAngles = new Vector3(0, 90, 0);
+                Obj("particles", true, indicator.gameObject).AddComponent<ParticleSystem>();
+                var spinner = Add<RotationHelper>("spinner");
+                spinner.duration = 2;
+                spinner.rotation = 90;
+                break;
             default:
                 Fight();
                 break;
@@ -83,6 +108,19 @@ public static class Scenes
         player.tag = "Player";
         player.transform.position = new Vector3(2, 0, 4);
         Add<followlook>("Camera").transform.position = new Vector3(0, 3, -6);
+    }
+
+    /// <summary>
+    /// An NPC that walks two units to and fro until it is stopped.
+    /// </summary>
+    static void Npc(string name, Vector3 position)
+    {
+        var npc = Obj(name);
+        npc.transform.position = position;
+        npc.AddComponent<navMove>().waypoints = new[] { position + new Vector3(0, 0, 2), position };
+        npc.AddComponent<NavMeshAgent>();
+        npc.AddComponent<Collider>().isTrigger = true;
+        npc.AddComponent<Rigidbody>();
     }
 
     static GameObject Dialog(string name)

@@ -50,7 +50,7 @@ public class FightTests : Play
         Assert.Equal(1, group.alpha);
         Run(null, "wait 0.3");
         Assert.InRange(group.alpha, 0.1f, 0.9f);
-        Run(null, "wait 0.3");
+        Run(null, "wait 0.4");
         Assert.Equal(0, group.alpha);
         Find("fader").GetComponent<UIFader>().Fade(UIFader.FADE.FadeIn, 0.5f, 0);
         Run(null, "wait 0.6");

@@ -173,8 +173,8 @@ public class SelectionTests : Play
         float turn = Find("Vehicles[0]").transform.eulerAngles.y, tyre = Find("Vehicles[0].tyre").transform.eulerAngles.z;
         Find("Player").transform.position = new Vector3(13, 2, -4);
         Run(null, "wait 1");
-        Assert.Equal(turn + 0.3f * 63, Find("Vehicles[0]").transform.eulerAngles.y, 2);
-        Assert.Equal((tyre - 5 * 63 + 360) % 360, Find("Vehicles[0].tyre").transform.eulerAngles.z, 2);
+        Assert.Equal(turn + 0.3f * 60, Find("Vehicles[0]").transform.eulerAngles.y, 2);
+        Assert.Equal((tyre - 5 * 60 + 360) % 360, Find("Vehicles[0].tyre").transform.eulerAngles.z, 2);
         Assert.Equal(new Vector3(0, 90, 0).ToString(), Find("VehicleSelectionLookAt").transform.eulerAngles.ToString());
     }
 }
