@@ -2,6 +2,7 @@
 // There is no renderer: a transform is a position and Euler angles, nothing more.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
@@ -26,7 +27,7 @@ namespace UnityEngine
     {
         public string tag = "Untagged";
         public readonly Transform transform;
-        internal readonly System.Collections.Generic.List<Component> components = new System.Collections.Generic.List<Component>();
+        internal readonly List<Component> components = new List<Component>();
         internal bool keep, removed;
 
         public GameObject(string name)
