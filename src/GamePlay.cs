@@ -35,8 +35,8 @@ public class GamePlay : MonoBehaviour
         {
             Heyzap.HZInterstitialAd.Show();
         }
-        // At timeScale 0, time-based updates stop. resume() and the selection screens' Start set
-        // it back to 1.
+        // At timeScale 0, time-based updates stop. resume(), restart() and the selection screens'
+        // Start set it back to 1.
         Time.timeScale = 0;
         pauseDia.SetActive(true);
 
@@ -44,6 +44,7 @@ public class GamePlay : MonoBehaviour
 
     public void restart()
     {
+        Time.timeScale = 1;
         UnityEngine.SceneManagement.SceneManager.LoadScene("Game1");
         // "DiaOff" is named by string, so renaming that method breaks this call without a compile
         // error.

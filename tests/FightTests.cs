@@ -28,6 +28,7 @@ public class FightTests : Play
         Assert.Equal("Game1", Scene);
         Assert.NotSame(before, Find("GamePlay"));
         Assert.False(Shown("pauseDia"));
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Theory]
