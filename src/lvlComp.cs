@@ -7,8 +7,16 @@ public class lvlComp : MonoBehaviour
 {
     public GameObject[] CompDia;
 
+    static lvlComp kept;
+
     void Awake()
     {
+        // Only the newest dialog is kept across loads: the one kept from an earlier round goes.
+        if (kept != null)
+        {
+            Destroy(kept.gameObject);
+        }
+        kept = this;
         DontDestroyOnLoad(gameObject);
     }
 

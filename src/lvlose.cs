@@ -6,8 +6,16 @@ using UnityEngine;
 public class lvlose : MonoBehaviour
 {
     public GameObject[] LoseDia;
+    static lvlose kept;
+
     void Awake()
     {
+        // Only the newest dialog is kept across loads: the one kept from an earlier round goes.
+        if (kept != null)
+        {
+            Destroy(kept.gameObject);
+        }
+        kept = this;
         DontDestroyOnLoad(gameObject);
     }
 

@@ -99,6 +99,7 @@ public class FightTests : Play
         HeyzapAds.Start("test", HeyzapAds.FLAG_NO_OPTIONS);
         Assert.Contains("Heyzap: interstitial shown", Run(null, "on LevelComplete"));
         Assert.True(Shown("CompDia[1]"));
+        Assert.Single(Engine.objects, o => o.name == "LevelComplete");
         Assert.Equal(4, PlayerPrefs.GetInt("LevelOpens"));
         Assert.Equal(300, PlayerPrefs.GetInt("TotalCoins"));
 
@@ -122,6 +123,7 @@ public class FightTests : Play
         HeyzapAds.Start("test", HeyzapAds.FLAG_NO_OPTIONS);
         Assert.Contains("Heyzap: interstitial shown", Run(null, "on LevelFail"));
         Assert.True(Shown("LoseDia[1]"));
+        Assert.Single(Engine.objects, o => o.name == "LevelFail");
         Assert.False(Shown("LoseDia[0]"));
 
         Run("Game1", "on LevelFail");
