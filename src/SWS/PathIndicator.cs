@@ -24,7 +24,7 @@ namespace SWS
             while (true)
             {
                 // startRotation takes radians: a Y of 90 with modRotation 0 gives about 1.571.
-                var rot = (transform.eulerAngles.y + modRotation) * (Mathf.PI / 180);
+                var rot = (transform.eulerAngles.y + modRotation) * Mathf.Deg2Rad;
                 pSys.startRotation = rot;
 
                 pSys.Emit(1);

@@ -46,6 +46,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float PI = MathF.PI;
+        public const float Deg2Rad = PI / 180;
 
         public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
 
